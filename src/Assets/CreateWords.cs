@@ -1,0 +1,101 @@
+using UnityEngine;
+public class CreateWords : MonoBehaviour
+{
+    public GameObject[] sim = new GameObject[100];
+    float X;
+    float Y = 50f;
+    float plus = 0.75f;
+    public string ALF;
+    public string NUM;
+    public string SIMBL;
+    public string ALFL;
+    public string str;
+    void Start()
+    {
+        ALF =  "АБВГДЕЁЖЗИЙКЛМНОПРСТУФХЦЧШЩЪЫЬЭЮЯ";
+        ALFL = "абвгдеёжзийклмнопрстуфхцчшщъыьэюя";
+        NUM = "0123456789";
+        SIMBL = ".,()-?:;!";
+        str = "Мороз и солнце - день чудесный!";
+        for(int i = 0; i < 33 ; i ++){
+            string str = string.Empty;
+            str += ALF[i];
+            sim[i] = GameObject.Find(str);
+        }
+        for(int i = 33; i <= 42; i ++){
+            string str = string.Empty;
+            str +=NUM[i - 33];
+            sim[i] = GameObject.Find(str);
+        }
+        sim[42] = GameObject.Find("point");
+        sim[43] = GameObject.Find("comma");
+        sim[44] = GameObject.Find("openBrace");
+        sim[45] = GameObject.Find("closeBrace");
+        sim[46] = GameObject.Find("dash");
+        sim[47] = GameObject.Find("questionMark");
+        sim[48] = GameObject.Find("colon");
+        sim[49] = GameObject.Find("Point&Comma");
+        sim[50] = GameObject.Find("exclamationMark");
+        sim[51] = GameObject.Find("quotationMark");
+        sim[52] = GameObject.Find("hyphen");
+        for(int i = 53; i < 86 ; i ++){
+            string str = string.Empty;
+            str += ALFL[i - 53];
+            sim[i] = GameObject.Find(str);
+        }
+        for(int i = 0; i < str.Length; i++){
+            bool check = false;
+            if(check == false && str[i] == ' '){
+                X += plus;
+            }
+            if(check == false){
+                for(int j = 0; j < 33 ; j ++){
+                    if(str[i] == ALFL[j])
+                    {
+                        Instantiate(sim[j + 53],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        X += plus;
+                        check = true;
+                    }
+                }
+            }
+            if(check == false && str[i] == '%'){
+                X = 0;
+                Y -= 1.25f;
+            }
+            if(check == false){
+                for(int j = 0; j < 33 ; j ++){
+                    if(str[i] == ALF[j])
+                    {
+                        Instantiate(sim[j],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        X += plus;
+                        check = true;
+                    }
+                }
+            }
+            if(check == false){
+                for(int j = 0; j < 10 ; j ++){
+                    if(str[i] == NUM[j])
+                    {
+                        Instantiate(sim[j + 33],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        X += plus;
+                        check = true;
+                    }
+                }
+            }
+            if(check == false){
+                for(int j = 0; j < 9 ; j ++){
+                    if(str[i] == SIMBL[j])
+                    {
+                        Instantiate(sim[j + 42],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        X += plus;
+                        check = true;
+                    }
+                }
+            }
+        }
+    }
+
+    void FixedUpdate()
+    {
+    }
+}

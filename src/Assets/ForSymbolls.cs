@@ -1,0 +1,12 @@
+using UnityEngine;
+public class ForSymbolls : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void FixedUpdate()
+    {
+        
+    }
+}
