@@ -101,7 +101,7 @@ public class Came : MonoBehaviour
         else if (posClouds == 1)
         {
             Instantiate(CloudCity, new Vector2(130, 10), Quaternion.identity);
-            Instantiate(Cloud2ndLocation, new Vector2(130, 10), Quaternion.identity);
+            Instantiate(Cloud2ndLocation, new Vector2(55, 10), Quaternion.identity);
         }
         else if (posClouds == 2)
         {

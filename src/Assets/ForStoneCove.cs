@@ -35,6 +35,7 @@ public class ForStoneCove : MonoBehaviour
                 {
                     if(came.GetComponent<OurResources>().Lever1 == 2 && came.GetComponent<OurResources>().LeverPos == GameObject.Find("ITEM-BAR").GetComponent<ForItemBar>().pos11)
                     {
+                        CheckPress = false;
                         GG.transform.position = new Vector2(GG.transform.position.x +0.4f, GG.transform.position.y);
                         GetComponent<SpriteRenderer>().enabled = false;
                         GG.GetComponent<Animator>().SetBool("StartCrushStone", true);
