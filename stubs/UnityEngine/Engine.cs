@@ -63,12 +63,14 @@ namespace UnityEngine
             if (nextScene != null) LoadScene(nextScene);
         }
 
-        static List<MonoBehaviour> Live() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b.started && b.enabled).ToList();
+        static IEnumerable<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>();
+
+        static List<MonoBehaviour> Live() => Behaviours().Where(b => b.started && b.enabled).ToList();
 
         static void StartNew()
         {
             List<MonoBehaviour> fresh;
-            while ((fresh = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => !b.started).ToList()).Count > 0)
+            while ((fresh = Behaviours().Where(b => !b.started).ToList()).Count > 0)
             {
                 foreach (var b in fresh)
                 {
