@@ -92,14 +92,8 @@ public static class Scenes
         info.AddComponent<ForINFOBlock>();
 
         // Location 0, the cove.
-        var bag = Make("StrokeBag", 8, 2.9f, sprite: true);
-        bag.AddComponent<ForStroke>();
-        bag.AddComponent<ClickCome>();
-        bag.AddComponent<ForBagInCove>().info[0] = info;
-        var stone = Make("StrokeStone", 21, 3, sprite: true);
-        stone.AddComponent<ForStroke>();
-        stone.AddComponent<ClickCome>();
-        var crush = stone.AddComponent<ForStoneCove>();
+        Thing("StrokeBag", 8, 2.9f).AddComponent<ForBagInCove>().info[0] = info;
+        var crush = Thing("StrokeStone", 21, 3).AddComponent<ForStoneCove>();
         crush.GG = gg;
         crush.came = camera;
         crush.stone = Make("StoneCove", 21, 3, sprite: true);
@@ -110,10 +104,7 @@ public static class Scenes
         Make("RightPassage 1", 94.5f, Ground).AddComponent<rPFMONL>();
         // Location 2, the city.
         Make("LeftPassage 2", 114.5f, Ground).AddComponent<lPFMONL>();
-        var door = Make("StrokeDoorPortnogo", 175.5f, 3.5f, sprite: true);
-        door.AddComponent<ForStroke>();
-        door.AddComponent<ClickCome>();
-        var portnogo = door.AddComponent<ForDoorPortnogo>();
+        var portnogo = Thing("StrokeDoorPortnogo", 175.5f, 3.5f).AddComponent<ForDoorPortnogo>();
         portnogo.BLACK = black;
         portnogo.GG = gg;
         portnogo.Came = camera;
@@ -127,6 +118,15 @@ public static class Scenes
         o.transform.SetParent(parent?.transform);
         o.transform.localPosition = new Vector3(x, y, 0);
         if (sprite) o.AddComponent<SpriteRenderer>();
+        return o;
+    }
+
+    // A thing GG walks to when it is clicked, with the stroke that shows while it is pointed at.
+    static GameObject Thing(string name, float x, float y)
+    {
+        var o = Make(name, x, y, sprite: true);
+        o.AddComponent<ForStroke>();
+        o.AddComponent<ClickCome>();
         return o;
     }
 

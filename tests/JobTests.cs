@@ -29,6 +29,13 @@ public class JobTests
     static ForTelephone Phone => Find("Telephone").GetComponent<ForTelephone>();
     const string Block = "Block(Рычаг)(Clone)";
 
+    static void AssertPlace(int location, float gg, float camera)
+    {
+        Assert.Equal(location, Came.nowLocation);
+        Assert.Equal(gg, At("GG").x, 0.001f);
+        Assert.Equal(camera, At("Main Camera").x, 0.001f);
+    }
+
     static void TakeWood() => Do("click StrokeBag", "wait 40");
 
     static void CraftLever()
@@ -103,26 +110,18 @@ public class JobTests
         }
         Assert.True(darkest > 1);
         Assert.True(Find("BLACK").GetComponent<SpriteRenderer>().color.a < 0);
-        Assert.Equal(1, Came.nowLocation);
-        Assert.Equal(58.28f, At("GG").x, 0.001f);
-        Assert.Equal(66.4f, At("Main Camera").x, 0.001f);
+        AssertPlace(1, 58.28f, 66.4f);
         Do("click LeftPassage 1", "wait 100");
-        Assert.Equal(0, Came.nowLocation);
-        Assert.Equal(36.65f, At("GG").x, 0.001f);
-        Assert.Equal(13.15f, At("Main Camera").x, 0.001f);
+        AssertPlace(0, 36.65f, 13.15f);
     }
 
     [Fact]
     public void Job06_DoorsIntoTheHouseAndBack()
     {
         IntoHouse();
-        Assert.Equal(3, Came.nowLocation);
-        Assert.Equal(221f, At("GG").x, 0.001f);
-        Assert.Equal(229.3f, At("Main Camera").x, 0.001f);
+        AssertPlace(3, 221f, 229.3f);
         Do("click DoorInside", "wait 60");
-        Assert.Equal(2, Came.nowLocation);
-        Assert.Equal(175.51f, At("GG").x, 0.001f);
-        Assert.Equal(175.51f, At("Main Camera").x, 0.001f);
+        AssertPlace(2, 175.51f, 175.51f);
         Assert.False(GG.checkForMove);
         Assert.Equal(0f, Animator("GG", "speed1"));
     }
