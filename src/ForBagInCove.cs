@@ -14,7 +14,10 @@ public class ForBagInCove : MonoBehaviour
     }
     private void OnMouseDown()
     {
-        give++;
+        if (give == 0)
+        {
+            give++;
+        }
     }
     // Update is called once per frame
     void FixedUpdate()

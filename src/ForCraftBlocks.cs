@@ -5,6 +5,7 @@ public class ForCraftBlocks : MonoBehaviour
     private GameObject phone;
     private Rigidbody2D RB;
     private float speed = 50*0.8f;
+    private float ScrollWheel;
     // Start is called before the first frame update
     void Start()
     {
@@ -18,16 +19,21 @@ public class ForCraftBlocks : MonoBehaviour
         gameObject.transform.SetParent(phone.transform);
     }
 
+    void Update()
+    {
+        ScrollWheel += Input.GetAxis("Mouse ScrollWheel") * -1;
+    }
+
     // Update is called once per frame
     void FixedUpdate()
     {
         if(phone.GetComponent<ForTelephone>().NowMenu == 1)
         {
             transform.position = new Vector2(-17.4f, transform.position.y);
+            ScrollWheel = 0;
             return;
         }
         transform.position = new Vector2(phone.transform.position.x + 1.11f, transform.position.y);
-        float ScrollWheel = Input.GetAxis("Mouse ScrollWheel") * -1;
         if (phone.GetComponent<ForTelephone>().cntBlocks > 3)
         {
             if (ScrollWheel > 0)
@@ -45,5 +51,6 @@ public class ForCraftBlocks : MonoBehaviour
                 }
             }
         }
+        ScrollWheel = 0;
     }
 }

@@ -5,10 +5,16 @@ public class ForCraftMenu : MonoBehaviour
     private Rigidbody2D RB;
     private float speed = 50*0.8f;
     public GameObject phone;
+    private float ScrollWheel;
     // Start is called before the first frame update
     void Start()
     {
         RB = GetComponent<Rigidbody2D>();
+    }
+
+    void Update()
+    {
+        ScrollWheel += Input.GetAxis("Mouse ScrollWheel") * -1;
     }
 
     // Update is called once per frame
@@ -17,10 +23,10 @@ public class ForCraftMenu : MonoBehaviour
         if (GameObject.Find("Telephone").GetComponent<ForTelephone>().NowMenu == 1)
         {
             transform.position = new Vector2(-17.4f, transform.position.y);
+            ScrollWheel = 0;
             return;
         }
         transform.position = new Vector3(phone.transform.position.x + 7.112f, transform.position.y, -2);
-        float ScrollWheel = Input.GetAxis("Mouse ScrollWheel") * -1;
         if (GameObject.Find("CraftPlace").GetComponent<ForCraftPlace>().IN)
         {
             if (ScrollWheel > 0)
@@ -39,5 +45,6 @@ public class ForCraftMenu : MonoBehaviour
             }
         }
 
+        ScrollWheel = 0;
     }
 }

@@ -137,6 +137,10 @@ public class JobTests
         Assert.Equal(7.48f, At("GG").y, 0.001f);
         Do("wait 150");
         Assert.Equal(230f, At("GG").x, 0.1f);
+        Do("click 235 8", "wait 5", "key C", "wait 1");
+        var stood = At("GG").x;
+        Do("wait 30", "key C", "wait 1");
+        Assert.Equal(stood, At("GG").x);
         Do("click 228 3", "wait 60");
         Assert.Equal(true, Animator("GG", "down"));
         Do("wait 100");
@@ -150,7 +154,7 @@ public class JobTests
     {
         Do("click StrokeBag", "wait 5");
         Assert.Equal(0, Resources.wood);
-        Do("wait 35");
+        Do("click StrokeBag", "wait 35");
         Assert.Equal(1, Resources.wood);
         Assert.InRange(8 - At("GG").x, 1f, 1.5f);
         Assert.Equal(At("Main Camera").x - 6.6f, At("INFO(Clone)").x, 0.001f);
@@ -203,13 +207,21 @@ public class JobTests
     public void Job11_TheWheelScrollsTheCraftMenuOnTheCraftPlace()
     {
         TakeWood();
-        Do("key C", "click Craft", "scroll -1");
+        Do("key C", "click Craft", "scroll -1", "wait 1");
         Assert.Equal(3.15f, At("CraftMenu").y, 0.001f);
-        Do("point CraftPlace", "scroll -1");
+        Do("point CraftPlace", "scroll -1", "wait 1");
         Assert.Equal(3.95f, At("CraftMenu").y, 0.001f);
-        Do("scroll 1", "scroll 1");
+        Do("scroll 1", "scroll 1", "wait 1");
         Assert.Equal(3.15f, At("CraftMenu").y, 0.001f);
+        // A turn in a frame that runs no physics step counts at the next step.
+        Engine.Frame(0.01f);
+        Input.scrollWheel = -1;
+        Engine.Frame(0.01f);
+        Input.scrollWheel = 0;
+        Do("wait 1");
+        Assert.Equal(3.95f, At("CraftMenu").y, 0.001f);
         for (int i = 0; i < 30; i++) Do("scroll -1");
+        Do("wait 1");
         Assert.InRange(At("CraftMenu").y, 17.15f, 17.95f);
         Assert.Equal(9.105255f, At(Block).y, 0.001f);
     }
@@ -245,6 +257,9 @@ public class JobTests
         Do("key C", "click Craft", "click " + Block, "wait 1");
         Assert.Null(Find("1(Clone)"));
         Assert.Equal(counter.position, At("0(Clone)"));
+        Resources.wood = 9;
+        Do("wait 1");
+        Assert.Equal(counter.position, At("9(Clone)"));
     }
 
     [Fact]

@@ -27,20 +27,20 @@ public class CreateWords : MonoBehaviour
             str +=NUM[i - 33];
             sim[i] = GameObject.Find(str);
         }
-        sim[42] = GameObject.Find("point");
-        sim[43] = GameObject.Find("comma");
-        sim[44] = GameObject.Find("openBrace");
-        sim[45] = GameObject.Find("closeBrace");
-        sim[46] = GameObject.Find("dash");
-        sim[47] = GameObject.Find("questionMark");
-        sim[48] = GameObject.Find("colon");
-        sim[49] = GameObject.Find("Point&Comma");
-        sim[50] = GameObject.Find("exclamationMark");
-        sim[51] = GameObject.Find("quotationMark");
-        sim[52] = GameObject.Find("hyphen");
-        for(int i = 53; i < 86 ; i ++){
+        sim[43] = GameObject.Find("point");
+        sim[44] = GameObject.Find("comma");
+        sim[45] = GameObject.Find("openBrace");
+        sim[46] = GameObject.Find("closeBrace");
+        sim[47] = GameObject.Find("dash");
+        sim[48] = GameObject.Find("questionMark");
+        sim[49] = GameObject.Find("colon");
+        sim[50] = GameObject.Find("Point&Comma");
+        sim[51] = GameObject.Find("exclamationMark");
+        sim[52] = GameObject.Find("quotationMark");
+        sim[53] = GameObject.Find("hyphen");
+        for(int i = 54; i < 87 ; i ++){
             string str = string.Empty;
-            str += ALFL[i - 53];
+            str += ALFL[i - 54];
             sim[i] = GameObject.Find(str);
         }
         for(int i = 0; i < str.Length; i++){
@@ -52,7 +52,7 @@ public class CreateWords : MonoBehaviour
                 for(int j = 0; j < 33 ; j ++){
                     if(str[i] == ALFL[j])
                     {
-                        Instantiate(sim[j + 53],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        Instantiate(sim[j + 54],new Vector3((float)(X), Y, 0), Quaternion.identity);
                         X += plus;
                         check = true;
                     }
@@ -86,7 +86,7 @@ public class CreateWords : MonoBehaviour
                 for(int j = 0; j < 9 ; j ++){
                     if(str[i] == SIMBL[j])
                     {
-                        Instantiate(sim[j + 42],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        Instantiate(sim[j + 43],new Vector3((float)(X), Y, 0), Quaternion.identity);
                         X += plus;
                         check = true;
                     }

@@ -177,7 +177,7 @@ public class Player : MonoBehaviour
                 
             }
         }
-        else if(floor == 2)
+        else if(checkForMove && !CheckPhone && floor == 2)
         {
             float dist = WTW - transform.position.x;
             if((dist <= 0.1f && dist >= -0.1f))

@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine: the frame loop that runs the scripts as Unity does, and what the host calls to
-// build scenes, feed input and step frames. Each frame: Start for new components, FixedUpdate, the mouse messages
-// to the object under the pointer, Update, the Invokes that are due, then the Destroys and a scene load.
+// build scenes, feed input and step frames. Each frame: Start for new components, FixedUpdate as many times as 0.02 s
+// steps fit in the time so far (once in a frame of 0.02 s), the mouse messages to the object under the pointer,
+// Update, the Invokes that are due, then the Destroys and a scene load.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +12,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float step = 0.02f;
-        public static int frame;
+        public static double time, fixedTime;
         public static bool quit;
         public static List<GameObject> objects = new List<GameObject>();
         public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -35,10 +36,13 @@ namespace UnityEngine
         // Takes an object and its children out of the scene, as Unity keeps a prefab: only its copies run.
         public static void MakePrefab(GameObject prefab) => Remove(prefab);
 
-        public static void Frame()
+        public static void Frame(float delta = step)
         {
             StartNew();
-            foreach (var b in Live()) Call(b, "FixedUpdate");
+            for (; fixedTime <= time + 1e-6; fixedTime += step)
+            {
+                foreach (var b in Live()) Call(b, "FixedUpdate");
+            }
             if (pointed != lastPointed)
             {
                 Send(lastPointed, "OnMouseExit");
@@ -48,7 +52,7 @@ namespace UnityEngine
             if (Input.mouseDown) Send(pointed, "OnMouseDown");
             StartNew();
             foreach (var b in Live()) Call(b, "Update");
-            var due = invokes.Where(i => i.time <= frame * (double)step + 1e-6).OrderBy(i => i.time).ToList();
+            var due = invokes.Where(i => i.time <= time + 1e-6).OrderBy(i => i.time).ToList();
             foreach (var i in due)
             {
                 if (invokes.Remove(i)) Call(i.target, i.method);
@@ -59,7 +63,7 @@ namespace UnityEngine
                 Remove(g);
             }
             destroyed.Clear();
-            frame++;
+            time += delta;
             if (nextScene != null) LoadScene(nextScene);
         }
 

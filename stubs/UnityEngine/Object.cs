@@ -67,7 +67,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.frame * (double)Engine.step + time));
+        public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.time + time));
     }
 
     public class Transform : Component
