@@ -72,7 +72,7 @@ public class Came : MonoBehaviour
             }
             if (x - 1 > 0 && vec[x - 1, y, 0] == null && vec[x - 1, y, 2] == null && vec[x - 1, y, 4] == null && count_water + 1 < 30 && posW[x - 1, y] != 1)
             {
-                dfs(x - 1, y - 0, count_water + 1);
+                dfs(x - 1, y, count_water + 1);
             }
             return;
         }
@@ -86,7 +86,7 @@ public class Came : MonoBehaviour
             int ty = (int)(ray.origin.y / block_size);
             if (vec[tx, ty, 0] != null)
             {
-                GameObject block1 = Instantiate(Fire, new Vector3((int)(ray.origin.x / block_size) * block_size + block_size / 2, (int)(ray.origin.y / block_size) * block_size + block_size / 2, -1), Quaternion.identity);
+                Instantiate(Fire, new Vector3(tx * block_size + block_size / 2, ty * block_size + block_size / 2, -1), Quaternion.identity);
             }
         }
     }

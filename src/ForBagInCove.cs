@@ -27,7 +27,7 @@ public class ForBagInCove : MonoBehaviour
         {
             for(int i = 0;i < 1; ++i)
             {
-                GameObject a = Instantiate(info[i], new Vector3(posInfX, posInfY, 0), Quaternion.identity);
+                Instantiate(info[i], new Vector3(posInfX, posInfY, 0), Quaternion.identity);
                 posInfY -= 0.6f;
             }
             came.GetComponent<OurResources>().wood += wood;

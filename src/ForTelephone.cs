@@ -42,11 +42,11 @@ public class ForTelephone : MonoBehaviour
         {
             checkPressC = false;
         }
-        transform.position = new Vector2(posX, 0+came.transform.position.y);
+        transform.position = new Vector2(posX, came.transform.position.y);
 
         if(Lever1 == 1)
         {
-            GameObject a = Instantiate(Lever, new Vector2(transform.position.x, nextY), Quaternion.identity);
+            Instantiate(Lever, new Vector2(transform.position.x, nextY), Quaternion.identity);
             ++cntBlocks;
             Lever1 = 2;
         }

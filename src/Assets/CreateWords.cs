@@ -52,7 +52,7 @@ public class CreateWords : MonoBehaviour
                 for(int j = 0; j < 33 ; j ++){
                     if(str[i] == ALFL[j])
                     {
-                        Instantiate(sim[j + 54],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        Instantiate(sim[j + 54],new Vector3(X, Y, 0), Quaternion.identity);
                         X += plus;
                         check = true;
                     }
@@ -66,7 +66,7 @@ public class CreateWords : MonoBehaviour
                 for(int j = 0; j < 33 ; j ++){
                     if(str[i] == ALF[j])
                     {
-                        Instantiate(sim[j],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        Instantiate(sim[j],new Vector3(X, Y, 0), Quaternion.identity);
                         X += plus;
                         check = true;
                     }
@@ -76,7 +76,7 @@ public class CreateWords : MonoBehaviour
                 for(int j = 0; j < 10 ; j ++){
                     if(str[i] == NUM[j])
                     {
-                        Instantiate(sim[j + 33],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        Instantiate(sim[j + 33],new Vector3(X, Y, 0), Quaternion.identity);
                         X += plus;
                         check = true;
                     }
@@ -86,7 +86,7 @@ public class CreateWords : MonoBehaviour
                 for(int j = 0; j < 9 ; j ++){
                     if(str[i] == SIMBL[j])
                     {
-                        Instantiate(sim[j + 43],new Vector3((float)(X), Y, 0), Quaternion.identity);
+                        Instantiate(sim[j + 43],new Vector3(X, Y, 0), Quaternion.identity);
                         X += plus;
                         check = true;
                     }

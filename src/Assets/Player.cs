@@ -71,7 +71,7 @@ public class Player : MonoBehaviour
             chechClickForMove = false;
             checkForMove = false;
             GameObject.Find("ITEM-BAR").GetComponent<SpriteRenderer>().enabled = false;
-            anim.SetFloat("speed1", Mathf.Abs(0));
+            anim.SetFloat("speed1", 0);
         }  
         else
         {
