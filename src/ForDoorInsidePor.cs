@@ -5,7 +5,7 @@ public class ForDoorInsidePor : MonoBehaviour
     private GameObject BLACK;
     private GameObject GG;
     private GameObject Came;
-    private bool go = false, go1 = false;
+    private bool go = false, fadeIn = false;
     private int T = 0;
     void Start()
     {
@@ -34,7 +34,7 @@ public class ForDoorInsidePor : MonoBehaviour
                 {
                     GameObject.Find("Main Camera").GetComponent<Came>().nowLocation -= 1;
                     go = false;
-                    go1 = true;                    
+                    fadeIn = true;                    
                     T = 0;
                     GG.transform.position = new Vector2(91.96f+83.55f, GG.transform.position.y);
                     GG.GetComponent<Player>().checkForMove = false;
@@ -48,7 +48,7 @@ public class ForDoorInsidePor : MonoBehaviour
                 }
             }
         }
-        if(go1 == true)
+        if(fadeIn == true)
         {
             if (BLACK.GetComponent<SpriteRenderer>().color.a > 0 && T == 2)
             {
@@ -58,7 +58,7 @@ public class ForDoorInsidePor : MonoBehaviour
             }
             if (BLACK.GetComponent<SpriteRenderer>().color.a < 0)
             {
-                go1 = false;
+                fadeIn = false;
                 T = 0;
             }
            else if (BLACK.GetComponent<SpriteRenderer>().color.a > 0 && T < 2)

@@ -4,10 +4,10 @@ public class ForDoorPortnogo : MonoBehaviour
     public GameObject BLACK;
     public GameObject GG;
     public GameObject Came;
-    bool now = false;
-    bool now1 = false;
+    bool go = false;
+    bool fadeIn = false;
     int T = 0;
-    float IN = 221f;
+    float insideX = 221f;
     void Start()
     {
         Color color = new Color(0,0,0,0);
@@ -16,11 +16,11 @@ public class ForDoorPortnogo : MonoBehaviour
 
     void OnMouseDown()
     {
-        now = true;
+        go = true;
     }
     void FixedUpdate()
     {
-        if (now)
+        if (go)
         {
             if (GG.transform.position.x - transform.position.x <= 0.2f && GG.transform.position.x - transform.position.x > -0.2f)
             {
@@ -32,10 +32,10 @@ public class ForDoorPortnogo : MonoBehaviour
                 }
                 if (BLACK.GetComponent<SpriteRenderer>().color.a > 1)
                 {
-                    now = false;
-                    now1 = true;
+                    go = false;
+                    fadeIn = true;
                     T = 0;
-                    GG.transform.position = new Vector2(IN, GG.transform.position.y);
+                    GG.transform.position = new Vector2(insideX, GG.transform.position.y);
                     Came.transform.position = new Vector3(Came.GetComponent<Came>().rloc[3],Came.transform.position.y, -10f);
                     Came.GetComponent<Came>().nowLocation = 3;
                 }
@@ -46,7 +46,7 @@ public class ForDoorPortnogo : MonoBehaviour
                 
             }
         }
-        if (now1)
+        if (fadeIn)
         {
             if (BLACK.GetComponent<SpriteRenderer>().color.a > 0 && T == 2)
             {
@@ -57,7 +57,7 @@ public class ForDoorPortnogo : MonoBehaviour
             if (BLACK.GetComponent<SpriteRenderer>().color.a < 0)
             {
 
-                now1 = false;
+                fadeIn = false;
                 T = 0;
             }
             else if (BLACK.GetComponent<SpriteRenderer>().color.a > 0 && T < 2)

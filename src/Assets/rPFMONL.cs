@@ -5,7 +5,7 @@ public class rPFMONL : MonoBehaviour
     GameObject GG;
     GameObject Came;
     bool go = false;
-    bool go1 = false;
+    bool fadeIn = false;
     int T = 0;
     void Start()
     {
@@ -32,7 +32,7 @@ public class rPFMONL : MonoBehaviour
                 {
                     GameObject.Find("Main Camera").GetComponent<Came>().nowLocation ++;
                     go = false;
-                    go1 = true;
+                    fadeIn = true;
                     T = 0;
                     GG.transform.position = new Vector2(GG.GetComponent<Player>().lPosLoc[GameObject.Find("Main Camera").GetComponent<Came>().nowLocation], GG.transform.position.y);
                      Came.transform.position = new Vector3(Came.GetComponent<Came>().lloc[GameObject.Find("Main Camera").GetComponent<Came>().nowLocation], Came.transform.position.y, -10f);
@@ -43,7 +43,7 @@ public class rPFMONL : MonoBehaviour
                 }
             }
         }
-        if(go1)
+        if(fadeIn)
         {
             if(BLACK.GetComponent<SpriteRenderer>().color.a > 0 && T == 2){
                 Color color = new Color(0,0,0,BLACK.GetComponent<SpriteRenderer>().color.a - 0.1f);
@@ -53,7 +53,7 @@ public class rPFMONL : MonoBehaviour
             if(BLACK.GetComponent<SpriteRenderer>().color.a < 0)
             {
                 
-                go1 = false;
+                fadeIn = false;
                 T = 0;
             }
             else if(BLACK.GetComponent<SpriteRenderer>().color.a > 0 && T < 2)
