@@ -3,11 +3,11 @@ using UnityEngine;
 public class ForItemBar : MonoBehaviour
 {
     // Start is called before the first frame update
-    private bool ch = false;
-    private bool Sl11;
+    private bool hidden = false;
+    private bool strokeEnabled;
     public int pos11 = -1;
-    private bool ch1 = true;
-    private bool Lever = true;
+    private bool shown = true;
+    private bool leverEnabled = true;
     void Start()
     {
         
@@ -18,22 +18,22 @@ public class ForItemBar : MonoBehaviour
     {
         if (GameObject.Find("GG").GetComponent<Player>().CheckPhone == true)
         {
-            if (ch == false)
+            if (hidden == false)
             {
-                Sl11 = GameObject.Find("Слой 11").GetComponent<SpriteRenderer>().enabled;
+                strokeEnabled = GameObject.Find("Слой 11").GetComponent<SpriteRenderer>().enabled;
                 GameObject.Find("Слой 11").GetComponent<SpriteRenderer>().enabled = false;
-                Lever = GameObject.Find("LEVER").GetComponent<SpriteRenderer>().enabled;
+                leverEnabled = GameObject.Find("LEVER").GetComponent<SpriteRenderer>().enabled;
                 GameObject.Find("LEVER").GetComponent<SpriteRenderer>().enabled = false;
-                ch = true;
-                ch1 = false;
+                hidden = true;
+                shown = false;
             }
         }
-        else if (ch1 == false && GameObject.Find("GG").GetComponent<Player>().CheckPhone == false)
+        else if (shown == false && GameObject.Find("GG").GetComponent<Player>().CheckPhone == false)
         {
-            GameObject.Find("Слой 11").GetComponent<SpriteRenderer>().enabled = Sl11;
-            GameObject.Find("LEVER").GetComponent<SpriteRenderer>().enabled = Lever;
-            ch1 = true;
-            ch = false;
+            GameObject.Find("Слой 11").GetComponent<SpriteRenderer>().enabled = strokeEnabled;
+            GameObject.Find("LEVER").GetComponent<SpriteRenderer>().enabled = leverEnabled;
+            shown = true;
+            hidden = false;
         }
     }
 }

@@ -4,13 +4,13 @@ public class ForItemBarButtom : MonoBehaviour
 {
     private GameObject stroke;
     private GameObject gg;
-    private GameObject IB;
+    private GameObject itemBar;
     // Start is called before the first frame update
     void Start()
     {
         stroke = GameObject.Find("Слой 11");
         gg = GameObject.Find("GG");
-        IB = GameObject.Find("ITEM-BAR");
+        itemBar = GameObject.Find("ITEM-BAR");
     }
     private void OnMouseDown()
     {
@@ -18,23 +18,23 @@ public class ForItemBarButtom : MonoBehaviour
         stroke.GetComponent<SpriteRenderer>().enabled = true;
         if (name == "ButtomForItemBar 1")
         {
-            IB.GetComponent<ForItemBar>().pos11 = 1;
+            itemBar.GetComponent<ForItemBar>().pos11 = 1;
         }
         if (name == "ButtomForItemBar 2")
         {
-            IB.GetComponent<ForItemBar>().pos11 = 2;
+            itemBar.GetComponent<ForItemBar>().pos11 = 2;
         }
         if (name == "ButtomForItemBar 3")
         {
-            IB.GetComponent<ForItemBar>().pos11 = 3;
+            itemBar.GetComponent<ForItemBar>().pos11 = 3;
         }
         if (name == "ButtomForItemBar 4")
         {
-            IB.GetComponent<ForItemBar>().pos11 = 4;
+            itemBar.GetComponent<ForItemBar>().pos11 = 4;
         }
         if (name == "ButtomForItemBar 5")
         {
-            IB.GetComponent<ForItemBar>().pos11 = 5;
+            itemBar.GetComponent<ForItemBar>().pos11 = 5;
         }
     }
     // Update is called once per frame
