@@ -5,7 +5,7 @@ public class ForCntLever : MonoBehaviour
     public GameObject slash;
     public GameObject needCntWood;
     private GameObject came;
-    private GameObject word;
+    private GameObject words;
     private int lastCntWood = -1;
     private GameObject[] nowCntWood = new GameObject[10];
     private float posx;
@@ -14,44 +14,44 @@ public class ForCntLever : MonoBehaviour
     void Start()
     {
         came = GameObject.Find("Main Camera");
-        word = GameObject.Find("Words");
+        words = GameObject.Find("Words");
     }
 
     // Update is called once per frame
     void FixedUpdate()
     {
-        int woody = came.GetComponent<OurResources>().wood;
-        if (lastCntWood != woody)
+        int wood = came.GetComponent<OurResources>().wood;
+        if (lastCntWood != wood)
         {
             posx = 0;
             int t = lastCntWood;
-            int gg = 0;
-            while (t > 0 || (gg == 0 && t == 0))
+            int i = 0;
+            while (t > 0 || (i == 0 && t == 0))
             {
                 Debug.Log(t);
-                Destroy(nowCntWood[gg]);
-                nowCntWood[gg] = null;
-                ++gg;
+                Destroy(nowCntWood[i]);
+                nowCntWood[i] = null;
+                ++i;
                 t /= 10;
             }
-            string now = woody.ToString();
-            gg = 0;
-            while (gg < now.Length)
+            string now = wood.ToString();
+            i = 0;
+            while (i < now.Length)
             {
                 for (int j = 0; j < 10; j++)
                 {
-                    if (now[gg] == word.GetComponent<CreateWords>().NUM[j])
+                    if (now[i] == words.GetComponent<CreateWords>().NUM[j])
                     {
-                        nowCntWood[gg] = Instantiate(word.GetComponent<CreateWords>().sim[j + 33], new Vector3(transform.position.x + posx, transform.position.y, 0), Quaternion.identity, gameObject.transform);
+                        nowCntWood[i] = Instantiate(words.GetComponent<CreateWords>().sim[j + 33], new Vector3(transform.position.x + posx, transform.position.y, 0), Quaternion.identity, gameObject.transform);
                         posx += plus;
                     }
                 }
-                ++gg;
+                ++i;
             }
             slash.transform.localPosition = new Vector2(posx, slash.transform.localPosition.y);
             posx += plus;
             needCntWood.transform.localPosition = new Vector2(posx, needCntWood.transform.localPosition.y);
-            lastCntWood = woody;
+            lastCntWood = wood;
         }
     }
 }

@@ -18,14 +18,14 @@ public class CreateWords : MonoBehaviour
         SIMBL = ".,()-?:;!";
         str = "Мороз и солнце - день чудесный!";
         for(int i = 0; i < 33 ; i ++){
-            string str = string.Empty;
-            str += ALF[i];
-            sim[i] = GameObject.Find(str);
+            string glyph = string.Empty;
+            glyph += ALF[i];
+            sim[i] = GameObject.Find(glyph);
         }
         for(int i = 33; i <= 42; i ++){
-            string str = string.Empty;
-            str +=NUM[i - 33];
-            sim[i] = GameObject.Find(str);
+            string glyph = string.Empty;
+            glyph +=NUM[i - 33];
+            sim[i] = GameObject.Find(glyph);
         }
         sim[43] = GameObject.Find("point");
         sim[44] = GameObject.Find("comma");
@@ -39,9 +39,9 @@ public class CreateWords : MonoBehaviour
         sim[52] = GameObject.Find("quotationMark");
         sim[53] = GameObject.Find("hyphen");
         for(int i = 54; i < 87 ; i ++){
-            string str = string.Empty;
-            str += ALFL[i - 54];
-            sim[i] = GameObject.Find(str);
+            string glyph = string.Empty;
+            glyph += ALFL[i - 54];
+            sim[i] = GameObject.Find(glyph);
         }
         for(int i = 0; i < str.Length; i++){
             bool check = false;
