@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, each from the scene that example/ builds, driven by the typed commands.
+// One test a job of the game, each from the scene that example/ builds, driven by the typed commands.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -47,7 +47,7 @@ public class JobTests
     static void IntoHouse() => Do("click RightPassage 0", "wait 300", "click RightPassage 1", "wait 300", "click StrokeDoorPortnogo", "wait 400");
 
     [Fact]
-    public void Job01_LogoDarkensAndLoadsSampleScene()
+    public void LogoDarkensAndLoadsSampleScene()
     {
         Game.Start();
         Do("wait 151");
@@ -60,7 +60,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_WalkToTheClickWithTheCameraInsideTheBounds()
+    public void WalkToTheClickWithTheCameraInsideTheBounds()
     {
         Do("click 15 3", "wait 1");
         Assert.Equal(15f, GG.WTW, 0.01f);
@@ -78,7 +78,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_WalkToAThingUntilWithinItsDistance()
+    public void WalkToAThingUntilWithinItsDistance()
     {
         Do("click StrokeStone", "wait 100");
         Assert.Equal(2.5f, GG.distCome);
@@ -87,7 +87,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_HighlightWhilePointedAndNotWithThePhoneOpen()
+    public void HighlightWhilePointedAndNotWithThePhoneOpen()
     {
         Assert.False(Shown("StrokeBag"));
         Do("point StrokeBag");
@@ -99,7 +99,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_PassagesFadeIntoTheNextAndPreviousLocation()
+    public void PassagesFadeIntoTheNextAndPreviousLocation()
     {
         Do("click RightPassage 0");
         float darkest = 0;
@@ -116,7 +116,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_DoorsIntoTheHouseAndBack()
+    public void DoorsIntoTheHouseAndBack()
     {
         IntoHouse();
         AssertPlace(3, 221f, 229.3f);
@@ -127,7 +127,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_StairsUpAndDown()
+    public void StairsUpAndDown()
     {
         IntoHouse();
         Do("click 230 8", "wait 90");
@@ -150,7 +150,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_TheBagGivesItsWoodOnceWhenGGIsNear()
+    public void TheBagGivesItsWoodOnceWhenGGIsNear()
     {
         Do("click StrokeBag", "wait 5");
         Assert.Equal(0, Resources.wood);
@@ -171,7 +171,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_ThePhoneOpensAndClosesWithC()
+    public void ThePhoneOpensAndClosesWithC()
     {
         Do("click ButtomForItemBar 2", "click 15 3", "wait 5", "key C", "wait 1");
         var stood = At("GG").x;
@@ -186,7 +186,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_CraftAndNotesSwitchTheMenu()
+    public void CraftAndNotesSwitchTheMenu()
     {
         TakeWood();
         Assert.Equal(1, Phone.NowMenu);
@@ -204,7 +204,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_TheWheelScrollsTheCraftMenuOnTheCraftPlace()
+    public void TheWheelScrollsTheCraftMenuOnTheCraftPlace()
     {
         TakeWood();
         Do("key C", "click Craft", "scroll -1", "wait 1");
@@ -227,7 +227,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_CraftingTheLeverSpendsWoodOnlyWhenLit()
+    public void CraftingTheLeverSpendsWoodOnlyWhenLit()
     {
         TakeWood();
         Do("key C", "click Craft", "wait 1");
@@ -246,7 +246,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_TheWoodCounterRedrawsWhenTheCountChanges()
+    public void TheWoodCounterRedrawsWhenTheCountChanges()
     {
         TakeWood();
         var counter = Find("CntWood").transform;
@@ -263,7 +263,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_TheItemBarFollowsTheCameraAndSelectsASlot()
+    public void TheItemBarFollowsTheCameraAndSelectsASlot()
     {
         Do("click 15 3", "wait 80");
         var camera = At("Main Camera");
@@ -279,7 +279,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_TheLeverBreaksTheStoneOnlyWhenSelected()
+    public void TheLeverBreaksTheStoneOnlyWhenSelected()
     {
         CraftLever();
         Do("click ButtomForItemBar 2", "click StrokeStone", "wait 120");
@@ -297,7 +297,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_TextIsLaidOutInGlyphClones()
+    public void TextIsLaidOutInGlyphClones()
     {
         var glyphs = Engine.objects.Where(o => o.name.EndsWith("(Clone)") && o.transform.position.y == 50).OrderBy(o => o.transform.position.x).ToList();
         float x = 0;
@@ -315,7 +315,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_CloudsDriftAndGoPastTheirBounds()
+    public void CloudsDriftAndGoPastTheirBounds()
     {
         Vector3[] Clouds(string name) => Engine.objects.Where(o => o.name == name + "(Clone)").Select(o => o.transform.position).ToArray();
         Do("wait 300");
@@ -332,7 +332,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_EscapeQuits()
+    public void EscapeQuits()
     {
         Assert.False(Engine.quit);
         Do("key Escape");
@@ -340,7 +340,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_FireInACellThatHoldsABlock()
+    public void FireInACellThatHoldsABlock()
     {
         float size = Came.block_size;
         Came.BlockNumber = 2;
@@ -353,7 +353,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20_HelpDriftsRight()
+    public void HelpDriftsRight()
     {
         var body = new GameObject("Help");
         body.AddComponent<Rigidbody2D>();
